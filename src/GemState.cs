@@ -80,9 +80,9 @@ public static class GemState {
 		gemNum[i] += n;
 		PlayerPrefs.SetInt(Property.SaveVersion() + "jem" + i, gemNum[i]);
 
-		// Scans only jewels 0 to 15 and sets tsukureru true when an unmade, unlocked jewel has
-		// become affordable; nothing here ever sets it back to false.
-		for (int j = 0; j < 16; j++) {
+		// Sets tsukureru true when an unmade, unlocked jewel has become affordable; nothing here
+		// ever sets it back to false.
+		for (int j = 0; j < 26; j++) {
 			if (JewelState.num[j] == 0 && JewelState.isMake(j)) {
 				JewelState.tsukureru = true;
 				break;	

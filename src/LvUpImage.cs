@@ -21,6 +21,10 @@ public class LvUpImage : MonoBehaviour {
 	
 	void Start () {
 		dateTime=DateTime.Now;
+		lvUpImage=Util.getImage(60,Util.language()+"lvup");
+		rect=new Rect(0,0,256,256);
+		Instantiate(sound);
+		bType=UnityEngine.Random.Range(0,4);
 	}
 	void Update () {
 		TimeSpan subDateTime =DateTime.Now-dateTime;
