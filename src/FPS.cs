@@ -27,7 +27,7 @@ public class FPS : MonoBehaviour {
 				guiText.text = string.Empty;
 			}
 			dt = System.DateTime.Now;
-			counter = 0;
+			counter = 1;
 			FPSState.fps = nowFps;
 
 			if (!Camera.main.animation.IsPlaying ("Camera") && DisplayState.getState () == DisplayState.MAIN) {
