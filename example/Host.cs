@@ -225,7 +225,7 @@ public class Host {
 	// Two fingers about the middle of the screen, moving d pixels apart over a few frames.
 	public void pinch(float d) {
 		for (int i = 0; i <= 5; i++) {
-			float half = 100 + d * i / 10;
+			float half = Math.Max(1, 100 + d * i / 10);
 			Input.touches.Add(new Touch { position = new Vector2(Screen.width / 2 - half, Screen.height / 2), phase = TouchPhase.Moved });
 			Input.touches.Add(new Touch { position = new Vector2(Screen.width / 2 + half, Screen.height / 2), phase = TouchPhase.Moved });
 			frame();
@@ -275,7 +275,8 @@ public class Host {
 		List<GUITexture> images = new List<GUITexture>();
 		foreach (GameObject go in Engine.sceneObjects()) {
 			GUIText t = go.guiText;
-			if (t != null && t.text != string.Empty) s.AppendLine("  " + go.name + " \"" + t.text + "\" at " + t.pixelOffset);
+			Vector2 at = t == null ? new Vector2() : t.pixelOffset;
+			if (t != null && t.text != string.Empty && at.x < Screen.width && at.y >= 0 && at.y <= Screen.height) s.AppendLine("  " + go.name + " \"" + t.text + "\" at " + t.pixelOffset);
 			GUITexture g = go.guiTexture;
 			Rect r = g == null ? new Rect() : g.pixelInset;
 			if (r.width > 0 && r.height > 0 && r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0) images.Add(g);
