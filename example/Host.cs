@@ -239,7 +239,7 @@ public class Host {
 
 	// The first object whose tag starts with tag, or a new one from that tag's prefab.
 	public GameObject find(string tag) {
-		foreach (GameObject go in Engine.sceneObjects()) {
+		foreach (GameObject go in Engine.live()) {
 			if (go.tag.StartsWith(tag)) return go;
 		}
 		foreach (GameObject go in prefabs.Values) {
@@ -273,7 +273,7 @@ public class Host {
 		s.AppendLine("state: " + states[DisplayState.getState()] + ", jewel " + DisplayState.getJewel());
 		s.AppendLine("texts:");
 		List<GUITexture> images = new List<GUITexture>();
-		foreach (GameObject go in Engine.sceneObjects()) {
+		foreach (GameObject go in Engine.live()) {
 			GUIText t = go.guiText;
 			Vector2 at = t == null ? new Vector2() : t.pixelOffset;
 			if (t != null && t.text != string.Empty && at.x < Screen.width && at.y >= 0 && at.y <= Screen.height) s.AppendLine("  " + go.name + " \"" + t.text + "\" at " + t.pixelOffset);

@@ -8,7 +8,7 @@ public class Board : Play {
 	private static string key = Property.SaveVersion();
 
 	private int pieces() {
-		return Engine.sceneObjects().Count(go => go.tag.StartsWith("coin"));
+		return Engine.live().Count(go => go.tag.StartsWith("coin"));
 	}
 
 	private bool playing(string obj, string clip) {
@@ -22,7 +22,7 @@ public class Board : Play {
 		Assert.Equal(20, count("coin"));
 		host.tap(100, 420);
 		Assert.Equal(21, count("coin")); // and the first throw's gem
-		Assert.Single(Engine.sceneObjects(), go => go.tag.StartsWith("gem"));
+		Assert.Single(Engine.live(), go => go.tag.StartsWith("gem"));
 		Assert.False(onScreen("en_touch1"));
 		host.tap(180, 420);
 		host.tap(260, 420);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public enum QueueMode {
-		CompleteOthers, PlayNow
+		CompleteOthers
 	}
 
 	public class Animation : Behaviour {
@@ -33,7 +33,7 @@ namespace UnityEngine {
 		}
 
 		public void PlayQueued(string name, QueueMode mode) {
-			if (mode == QueueMode.PlayNow || !isPlaying) {
+			if (!isPlaying) {
 				Play(name);
 			} else {
 				queue.Add(name);

@@ -39,27 +39,28 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static IEnumerable<GameObject> live() {
+		// The scene's objects that are neither destroyed nor inactive.
+		public static IEnumerable<GameObject> live() {
 			foreach (GameObject go in objects.ToArray()) {
 				if (!go.destroyed && go.active) yield return go;
 			}
 		}
 
-		public static IEnumerable<GameObject> sceneObjects() {
-			return live();
-		}
-
 		// Destroys the scene and runs the builder registered under name; its scripts wake once it is built.
 		public static void load(string name) {
-			foreach (GameObject go in objects) go.destroyed = true;
-			objects.Clear();
-			destroyQueue.Clear();
+			clear();
 			pendingAwake = new List<MonoBehaviour>();
 			scene = name;
 			scenes[name]();
 			List<MonoBehaviour> awake = pendingAwake;
 			pendingAwake = null;
 			foreach (MonoBehaviour mb in awake) mb.call("Awake");
+		}
+
+		private static void clear() {
+			foreach (GameObject go in objects) go.destroyed = true;
+			objects.Clear();
+			destroyQueue.Clear();
 		}
 
 		internal static void requestLoad(string name) {
@@ -70,7 +71,6 @@ namespace UnityEngine {
 		public static void frame() {
 			if (clock == null) clock = Stopwatch.StartNew();
 			double now = clock.Elapsed.TotalSeconds;
-			Time.realtimeSinceStartup = (float)now;
 			Time.deltaTime = (float)(now - lastFrame) * Time.timeScale;
 			lastFrame = now;
 			Time.time += Time.deltaTime;
@@ -119,9 +119,7 @@ namespace UnityEngine {
 
 		// A new run for tests: no scene, no input, the saved prefs read again from the file.
 		public static void reset() {
-			foreach (GameObject go in objects) go.destroyed = true;
-			objects.Clear();
-			destroyQueue.Clear();
+			clear();
 			pendingLevel = null;
 			scene = null;
 			quit = false;
@@ -175,7 +173,6 @@ namespace UnityEngine {
 		public static float timeScale = 1f;
 		public static float time;
 		public static float deltaTime;
-		public static float realtimeSinceStartup;
 		public static int frameCount;
 	}
 

@@ -45,9 +45,6 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float d) {
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
-		public static Vector3 operator *(float d, Vector3 a) {
-			return a * d;
-		}
 		public static float Distance(Vector3 a, Vector3 b) {
 			Vector3 d = a - b;
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
@@ -129,7 +126,6 @@ namespace UnityEngine {
 			this.a = a;
 		}
 		public static Color blue { get { return new Color(0, 0, 1); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
 	}
 
 	public static class Random {
