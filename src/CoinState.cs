@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public static class CoinState {
 
@@ -24,8 +25,11 @@ public static class CoinState {
 		}
 		coinAllowNum = allowMaxNum;
 		coinNum = PlayerPrefs.GetInt( Property.SaveVersion() + "coinNum", coinNum);
-		string dateStr = PlayerPrefs.GetString( Property.SaveVersion() + "coinUpDate", System.DateTime.Now.ToString() );
-		coinUpDate = System.DateTime.Parse(dateStr);
+		string dateStr = PlayerPrefs.GetString( Property.SaveVersion() + "coinUpDate", System.DateTime.Now.ToString(CultureInfo.InvariantCulture) );
+		//言語設定に依らない形で読む。読めない古い日時は今とする
+		if(!System.DateTime.TryParse(dateStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out coinUpDate) && !System.DateTime.TryParse(dateStr, out coinUpDate)){
+			coinUpDate = System.DateTime.Now;
+		}
 		LvState.init();
 	}
 	
@@ -75,7 +79,7 @@ public static class CoinState {
 	
 	private static void coinUp(int num){
 			coinUpDate = System.DateTime.Now;
-			PlayerPrefs.SetString(Property.SaveVersion() + "coinUpDate", coinUpDate.ToString());
+			PlayerPrefs.SetString(Property.SaveVersion() + "coinUpDate", coinUpDate.ToString(CultureInfo.InvariantCulture));
 			if(coinNum < 50){
 				coinNum += num;
 				if(coinNum > 50){

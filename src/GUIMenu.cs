@@ -157,7 +157,7 @@ public class GUIMenu : MonoBehaviour
 		//このゲームで利用する星GameObjectを読み込む
 		for (int i = 0; i < 10; i++)
 		{
-			star1[i] = Util.getImage(0.1f, "star1");	//レベル判定箇所で利用する星
+			if (star1[i] == null) star1[i] = Util.getImage(0.1f, "star1");	//レベル判定箇所で利用する星
 		}
 
 		//ヘルプの「！」印を配置できる範囲を設定
@@ -238,8 +238,8 @@ public class GUIMenu : MonoBehaviour
 			shopTopRect = new Rect(0, Screen.height - shopTopHeight, Screen.width, shopTopHeight);
 			shopBackRect = new Rect(Screen.width * 2 / 3, Screen.height - shopTopHeight, Screen.width / 3, shopTopHeight);
 
-			//iPhone マックス(3:5)スマートフォン(3:4)4Sの場合の設定
-			if (Screen.height / Screen.width < 1.5)
+			//縦横比1.5未満(3:4のiPadなど)の場合の設定
+			if ((float)Screen.height / Screen.width < 1.5)
 			{
 				int btn100Height = (int)((Screen.height / 800f) * 225);			//購入リンク100ボタンの高さを設定しておく
 				int marginX = (int)((Screen.width - btn100Height * 2) / 3f);	//購入リンクの横間隔
@@ -249,7 +249,7 @@ public class GUIMenu : MonoBehaviour
 				shopBtnCoin1000Rect = new Rect(marginX * 2 + btn100Height, (Screen.height - shopTopHeight - (Screen.height / 800.0f) * 540), btn100Height, (Screen.height / 800.0f) * 270);
 				shopBtnAdsRect = new Rect(((Screen.width - (Screen.height / 800.0f) * 400) / 2), 0, (Screen.height / 800.0f) * 400, (Screen.height / 800.0f) * 160);
 			}
-			//他の(4:3)iPad、2Sなど、(3:2)iPhone初期,3G,3GSなどの場合の設定
+			//縦横比1.5以上(3:2のiPhone、3:5のスマートフォンなど)の場合の設定
 			else
 			{
 				int btn100Height = (int)((Screen.width/480.0f) * 270);			//購入リンク100ボタンの高さを設定しておく
@@ -649,6 +649,7 @@ public class GUIMenu : MonoBehaviour
 	//ショップ画面に映り変わる時に通る動作を記載
 	void startShop()
 	{
+		shopLoad();
 		TimeSpan ts = DateTime.Now - touchShopDate;
 		if (ts.TotalMilliseconds > 1000 || touchShopDate == DateTime.MinValue)
 		{
@@ -657,7 +658,6 @@ public class GUIMenu : MonoBehaviour
 			//トラッキングビューの記録
 			Util.trackPageView("/Shop");
 
-			shopLoad();
 			touchShopDate = DateTime.Now;
 		}
 	}

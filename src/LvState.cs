@@ -46,8 +46,8 @@ public static class LvState {
 			ret = 0f;
 		}
 
-		if (ret > 100) {
-			ret = 100f;
+		if (ret > 1) {
+			ret = 1f;
 		}
 
         return  ret;

@@ -1,5 +1,6 @@
 // Jobs 2 to 8, 15 and 16: play on the board, through the example's scene.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -125,11 +126,19 @@ public class Board : Play {
 
 		fresh();
 		PlayerPrefs.SetString(key + "coinUpDate", DateTime.Now.AddSeconds(-25).ToString());
+		CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
 		start();
 		Assert.Matches("CoinUpCounter \"[1-4]\"", host.show());
 		host.wait(2.5f);
 		Assert.Contains("Score \"41\"", host.show());
 		Assert.Matches("CoinUpCounter \"(2[7-9]|30)\"", host.show());
+
+		// The time saved under Korean reads back under another language.
+		PlayerPrefs.Save();
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		fresh();
+		start();
+		Assert.Matches("CoinUpCounter \"2[4-8]\"", host.show());
 	}
 
 	[Fact]
