@@ -26,7 +26,7 @@ public static class CoinState {
 		coinAllowNum = allowMaxNum;
 		coinNum = PlayerPrefs.GetInt( Property.SaveVersion() + "coinNum", coinNum);
 		string dateStr = PlayerPrefs.GetString( Property.SaveVersion() + "coinUpDate", System.DateTime.Now.ToString(CultureInfo.InvariantCulture) );
-		//言語設定に依らない形で読む。読めない古い日時は今とする
+		//言語設定に依らない形で読む。前の形は端末の言語で読み、読めなければ今とする
 		if(!System.DateTime.TryParse(dateStr, CultureInfo.InvariantCulture, DateTimeStyles.None, out coinUpDate) && !System.DateTime.TryParse(dateStr, out coinUpDate)){
 			coinUpDate = System.DateTime.Now;
 		}
