@@ -392,7 +392,7 @@ public class GUIMenu : MonoBehaviour
 		if(menuRect.Contains(touch) && DisplayState.getState() == DisplayState.MAIN &&
 			animeOffset == Screen.width)
 		{
-			DisplayState.setState(1);
+			DisplayState.setState(DisplayState.ORE);
 
 			guiOffsetX = -oreNumRect.x;
 
@@ -497,7 +497,7 @@ public class GUIMenu : MonoBehaviour
 		//ここからは、メニュー表示中に「戻る」を押下した場合の動作記載
 		if ((backFlag || backButtonRect.Contains(touch)))
 		{
-			if (DisplayState.getState() == 1 && animeOffset == 0 )
+			if (DisplayState.getState() == DisplayState.ORE && animeOffset == 0 )
 			{
 				closeFlag = true;
 				animeStartDate = DateTime.Now;
@@ -542,7 +542,7 @@ public class GUIMenu : MonoBehaviour
 		}
 
 		//ここからは、メニュー表示中に各アイテム＋中央表示の「x 数量」を押下した場合の動作記載
-		if (DisplayState.getState() == 1)
+		if (DisplayState.getState() == DisplayState.ORE)
 		{
 			for (int i = 0; i < 26; i++)
 			{
@@ -724,7 +724,7 @@ public class GUIMenu : MonoBehaviour
 		daiN.gameObject.guiTexture.pixelInset = r;
 
 		closeFlag = false;
-		DisplayState.setState(1);
+		DisplayState.setState(DisplayState.ORE);
 	}
 	void OnGUI()
 	{
@@ -908,7 +908,7 @@ public class GUIMenu : MonoBehaviour
 			return;
 		}
 		//↑アイテム・宝石背景部分 ↓宝石表示部分
-		else if (DisplayState.getState() == 1)
+		else if (DisplayState.getState() == DisplayState.ORE)
 		{
 			//メニュー項目（宝石画像など）を読み込む
 			oreDaiLoad();

@@ -221,7 +221,7 @@ public class Jewel : MonoBehaviour {
 		}
 
 		if(backRect.Contains(touch) || esc){
-			DisplayState.setState(1);
+			DisplayState.setState(DisplayState.ORE);
 			loading.gameObject.guiTexture.pixelInset = new Rect(Screen.width / 2 - 64, Screen.height / 2 - 64, 128, 128);
 			Instantiate(menuSound);	// Play sound
 			Application.LoadLevel("coinotoshi");
