@@ -4,7 +4,7 @@ using System;
 public class FPS : MonoBehaviour {
 	private int counter;
 	private DateTime dt;
-	private int emuCount = 4;
+	private int frameCount = 4;
 
 
 	private void Start () {
@@ -18,9 +18,9 @@ public class FPS : MonoBehaviour {
 	private void Update () {
 		FPSState.countUp ();
 
-		if (counter == emuCount) {
+		if (counter == frameCount) {
 			TimeSpan ts = System.DateTime.Now - dt;
-			int nowFps = (int)(1000.0 / (ts.TotalMilliseconds / emuCount));
+			int nowFps = (int)(1000.0 / (ts.TotalMilliseconds / frameCount));
 			if (Property.fps) {
 				guiText.text = nowFps + string.Empty;
 			} else {

@@ -14,7 +14,7 @@ public static class GemState {
 	// 宝石の値段
 	private static int[] gemMoney = new int[12];
 
-	public static int[] me = {13, 16, 5, 4, 8, 3, 3, 11, 5, 3, 17, 8 };
+	public static int[] gemWeight = {13, 16, 5, 4, 8, 3, 3, 11, 5, 3, 17, 8 };
 
 	public static void init() {
         for (int i = 0; i < 12; i++) {
@@ -41,7 +41,7 @@ public static class GemState {
 
 	/// <summary>
 	/// Checks jewels 0, 1 and 2 in that order and passes the recipe row of the first one never made
-	/// to Util.dice; once all three exist, me is passed instead.
+	/// to Util.dice; once all three exist, gemWeight is passed instead.
 	/// </summary>
 	public static int getDiceGemIndex () {
 
@@ -52,7 +52,7 @@ public static class GemState {
 		} else if (JewelState.num[2] == 0) {
 			return Util.dice(convert3to2(JewelState.material,2));
 		} else {
-			return Util.dice(me);
+			return Util.dice(gemWeight);
 		}
 	}
 

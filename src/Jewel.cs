@@ -91,12 +91,12 @@ public class Jewel : MonoBehaviour {
 			fbDelay = true;
 		}
 
-		int aa = (int)(Screen.width / 480f * 81);
-		backRect = new Rect(0, Screen.height - aa, Screen.width / 3, aa);
+		int backHeight = (int)(Screen.width / 480f * 81);
+		backRect = new Rect(0, Screen.height - backHeight, Screen.width / 3, backHeight);
 
 		explanation = Util.getImage(0, Util.language() + "jewelEx" + DisplayState.getJewel());
-		int bb = (int)(Screen.width / 400f * 160);
-		explanation.gameObject.guiTexture.pixelInset = new Rect(0, Screen.height - bb, Screen.width, bb);
+		int explanationHeight = (int)(Screen.width / 400f * 160);
+		explanation.gameObject.guiTexture.pixelInset = new Rect(0, Screen.height - explanationHeight, Screen.width, explanationHeight);
 
 		GameObject[] jewelPrefab = {jewel0, 
 									jewel1, 
@@ -132,9 +132,8 @@ public class Jewel : MonoBehaviour {
 
 		fbicon = Util.getImage(120, "icon_fb72");
 		fbiconRect = new Rect(10f, 115f  * Util.fixRate(), 72f * (Screen.width / 480f), 72f * (Screen.width / 480f));
-		Rect rand = new Rect(Screen.width, 115f * Util.fixRate(), 72f * (Screen.width / 480f), 72f * (Screen.width / 480f));
 		fbiconInTime = 1000f;
-		fbicon.gameObject.guiTexture.pixelInset = rand;
+		fbicon.gameObject.guiTexture.pixelInset = new Rect(Screen.width, 115f * Util.fixRate(), 72f * (Screen.width / 480f), 72f * (Screen.width / 480f));
 
 		targetVec = new Vector3(transform.rotation.x, transform.rotation.y, transform.rotation.z);
 		set ();
@@ -252,15 +251,15 @@ public class Jewel : MonoBehaviour {
 		}else if(Input.touchCount == 2){
 			speedmsX = 0;
 			speedmsY = 0;
-			float hitoshi = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
+			float distance = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
 			if(oldDistance != 0){
-				if( hitoshi - oldDistance > 0){
-					dis -= (hitoshi - oldDistance) * 0.01f; 
+				if( distance - oldDistance > 0){
+					dis -= (distance - oldDistance) * 0.01f; 
 				}else{
-					dis += (oldDistance - hitoshi) * 0.01f; 
+					dis += (oldDistance - distance) * 0.01f; 
 				}
 			}
-			oldDistance = hitoshi;
+			oldDistance = distance;
 		}
 
 		if(compFlag){

@@ -54,8 +54,7 @@ public class RemoverOK : MonoBehaviour {
 		switch(other.gameObject.tag){
 		case "coin":
 		case "coinLong":
-			int ooo = (int)(other.transform.localScale.y / 0.7f);	// Calc coin score
-			addCoinNum += ooo;										// Addition to all
+			addCoinNum += (int)(other.transform.localScale.y / 0.7f);	// Calc coin score, addition to all
 			break;
 		case "coinSilver":
 			Instantiate(ExplosionSound, transform.position, Quaternion.identity);

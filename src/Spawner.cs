@@ -133,9 +133,9 @@ public class Spawner : MonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(touchPosition);
 		RaycastHit point = new RaycastHit();
 		Vector3 addPos = new Vector3(0, 2, 0);
-		int maxDistance = 256;
-		if (Physics.Raycast(ray, out point, 100, maxDistance)) {
-			if(point.transform.transform.gameObject.tag == "spawnerPoint"){
+		int layerMask = 256;
+		if (Physics.Raycast(ray, out point, 100, layerMask)) {
+			if(point.transform.gameObject.tag == "spawnerPoint"){
 				hit = true;
 				addPos += new Vector3(0, 0, 1.3f);
 			}
