@@ -128,10 +128,6 @@ public class GUIMenu : MonoBehaviour
 	private GameObject starRed = null;
 	private int starFlag = -1;
 
-	public GUIMenu()
-	{
-	}
-
 	//ゲーム起動、ロード時に行う動作をここで定義する
 	void Awake()
 	{

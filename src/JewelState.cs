@@ -539,7 +539,7 @@ public static class JewelState {
 		}
 		// Counts distinct jewels made at least once, not copies, so 13 of 26 gives 50 and one
 		// gives about 3.85.
-		percent = ((float)num / (float)26) * 100f;
+		percent = ((float)num / 26) * 100f;
 	}
 
 }

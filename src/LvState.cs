@@ -40,7 +40,7 @@ public static class LvState {
 
 		// Progress through the current level as a fraction; level 1 with 5 points gives (5 − 0) /
 		// (20 − 0) = 0.25.
-		float ret = (float)(nowPoint - prePoint) / (float)(nextPoint - prePoint);
+		float ret = (float)(nowPoint - prePoint) / (nextPoint - prePoint);
 
 		if (ret < 0) {
 			ret = 0f;
