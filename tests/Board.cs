@@ -1,4 +1,4 @@
-// Jobs 2 to 8, 15 and 16: play on the board, through the example's scene.
+// Play on the board, through the example's scene.
 using System;
 using System.Globalization;
 using System.Linq;

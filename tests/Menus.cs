@@ -1,4 +1,4 @@
-// Jobs 9-14: the jewel menu, making and viewing a jewel, help, shop and the languages.
+// The jewel menu, making and viewing a jewel, help, shop and the languages.
 using System.Reflection;
 using UnityEngine;
 using Xunit;

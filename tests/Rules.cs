@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, through the game's own classes with PlayerPrefs fresh.
+// The rules that play rests on, through the game's own classes with PlayerPrefs fresh.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 1: the board scene starts.
+// The board scene starts.
 using UnityEngine;
 using Xunit;
 
