@@ -48,9 +48,9 @@ public class Score : MonoBehaviour {
 	 * Large font to small font
 	 * Small font to large font
 	 */
-	private void fixFontSize(int countCount){
+	private void fixFontSize(int coinCount){
 		if(isFontSizeSmall == false){
-			if(countCount > 9999){
+			if(coinCount > 9999){
 				isFontSizeSmall = true;
 				guiText.font = smallFont;
 				guiText.material = smallFontMaterial;
@@ -59,7 +59,7 @@ public class Score : MonoBehaviour {
 				fontStartY = -5;
 			}
 		}else{
-			if(countCount <= 9999){
+			if(coinCount <= 9999){
 				isFontSizeSmall = false;
 				guiText.font = normalFont;
 				guiText.material = normalFontMaterial;
@@ -79,16 +79,16 @@ public class Score : MonoBehaviour {
 
 		coin.gameObject.guiTexture.pixelInset = new Rect(0 - offset, Screen.height - 122 - offset, 122, 122);
 		
-		int countCount = CoinState.get();
-		fixFontSize(countCount);
+		int coinCount = CoinState.get();
+		fixFontSize(coinCount);
 
-		string s  = countCount + string.Empty;
+		string s  = coinCount + string.Empty;
 		int x = fontStartX - (s.Length * fontWidthSize);
 
 		guiText.pixelOffset = new Vector2(x, Screen.height - 39 - offset + fontStartY);
 		guiText.text = s;
 
-		if(countCount == 0){	// No coins
+		if(coinCount == 0){	// No coins
 			noCoin.gameObject.guiTexture.pixelInset = new Rect(80 - offset, Screen.height - 80 - 156 - offset, 270, 156);
 		}else{
 			noCoin.gameObject.guiTexture.pixelInset = new Rect(-10000, -10000, 270, 156);
